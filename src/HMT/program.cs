@@ -1,0 +1,21 @@
+using System;
+using System.Windows.Forms;
+
+namespace HMT
+{
+    static class program
+    {
+        /// <summary>
+        /// Windows Forms requires a single-threaded apartment on the UI thread.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new controls.frmHMT());
+
+        }
+
+    }
+}
