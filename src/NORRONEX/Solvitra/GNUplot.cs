@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using Addon;
 using NORRONEX.Welvirel.Controls;
 
 namespace NORRONEX.Solvitra

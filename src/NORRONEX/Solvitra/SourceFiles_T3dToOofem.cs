@@ -242,15 +242,15 @@ namespace NORRONEX.Solvitra
                         case Constants.ETransportProblem.Heat:
                             // ii records how many time functions point conditions take up, so edge
                             // functions continue numbering after them. In heat-and-moisture mode
-                            // each point writes its LTFtype.how_many_lines functions, all with the
-                            // T function type, so ii = 2·count holds only when that is 2.
+                            // each point writes its LTFtype.how_many_lines functions, each with its
+                            // own function type, so ii = 2·count holds only when that is 2.
                             for (i = 0, ii = bc.point.Count; i < bc.point.Count; i++)
                                 fileWriter.WriteLine(SourceFiles.GetTimeFunctionString((LC.BC.ELTF)Convert.ToInt32(bc.point[i].LTFtype[(int)LC.BC.EParameters.T]), i + 1, bc.point[i].LTFdata[(int)LC.BC.EParameters.T]));
                             break;
                         case Constants.ETransportProblem.HeatAndMoisture:
                             for (i = 0, ii = 2 * bc.point.Count; i < bc.point.Count; i++)
                                 for (iii = 0; iii < bc.point[i].LTFtype.how_many_lines; iii++)
-                                    fileWriter.WriteLine(SourceFiles.GetTimeFunctionString((LC.BC.ELTF)Convert.ToInt32(bc.point[i].LTFtype[(int)LC.BC.EParameters.T]), 2 * i + iii + 1, bc.point[i].LTFdata[iii]));
+                                    fileWriter.WriteLine(SourceFiles.GetTimeFunctionString((LC.BC.ELTF)Convert.ToInt32(bc.point[i].LTFtype[iii]), 2 * i + iii + 1, bc.point[i].LTFdata[iii]));
                             break;
                         default:
                             throw new Exception("SourceFile: T3dTooofem: Input: unsupported transport problem!!!");

@@ -5,8 +5,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using NORRONEX.Welvirel.Controls;
-using NORRONEX.Solvitra.LC;
+using static NORRONEX.Solvitra.LC;
 using NORRONEX.Solvitra;
+using Constants = NORRONEX.Solvitra.Constants;
 using CommonControls;
 using HMT.controls.other;
 

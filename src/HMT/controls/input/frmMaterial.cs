@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using NORRONEX.Solvitra;
-using NORRONEX.Solvitra.Constants;
+using static NORRONEX.Solvitra.Constants;
 
 namespace HMT.controls.input
 {

@@ -5,7 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORRONEX.Welvirel.Controls;
 using NORRONEX.Solvitra;
-using NORRONEX.Solvitra.LC.BC;
+using static NORRONEX.Solvitra.LC.BC;
+using Point = System.Drawing.Point;
 
 namespace HMT.controls.input
 {

@@ -1,4 +1,4 @@
-using NORRONEX.Solvitra.LC.BC;
+using static NORRONEX.Solvitra.LC.BC;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
