@@ -55,6 +55,14 @@ namespace HMT.Tests
         }
 
         /// <summary>
+        /// clicks a button by its name, also one on a tab page that is not shown
+        /// </summary>
+        public static void Press(Control root, string name)
+        {
+            Call(Find<Button>(root, b => b.Name == name), "OnClick", EventArgs.Empty);
+        }
+
+        /// <summary>
         /// types text into a box and leaves it, as the focus moving on does
         /// </summary>
         public static void Type(TextBox box, string text)

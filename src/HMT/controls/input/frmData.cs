@@ -171,6 +171,14 @@ namespace HMT.controls.input
             if (MessageBox.Show("Do you want to clear all sets of data", tpPoints.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) ==
                 DialogResult.OK)
             {
+                MatList = new List<Constituent>();
+                BoundCond = new BC();
+                InitCond = new List<IC>();
+                Geometry = new Data(_geometry.Width);
+                Edges = new Data(_edges.Width);
+                Points = new Data(_points.Width);
+                InitAll();
+                LoadFrmData();
             }
         }
 
