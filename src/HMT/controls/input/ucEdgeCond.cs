@@ -54,9 +54,8 @@ namespace HMT.controls.input
                     if (_edges.Values[i][(int)Constants.EEdgeVector.BoundCond] == k)
                         _pairs[k].Add(new int[] { (int)_edges.Values[i][(int)Constants.EEdgeVector.beg], (int)_edges.Values[i][(int)Constants.EEdgeVector.end] });
                 Label name = new Label();
-                name.AutoEllipsis = true;
                 name.Location = new Point(13, 32 + k * 26);
-                name.Size = new Size(110, 13);
+                name.Size = new Size(110, 20);
                 name.Text = _edgeLoads[k].ToString();
                 TextBox tbEdges = new TextBox();
                 tbEdges.Location = new Point(125, 29 + k * 26);

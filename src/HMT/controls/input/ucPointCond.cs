@@ -67,9 +67,8 @@ namespace HMT.controls.input
             {
                 y += 26;
                 Label name = new Label();
-                name.AutoEllipsis = true;
                 name.Location = new Point(13, y + 3);
-                name.Size = new Size(110, 13);
+                name.Size = new Size(110, 20);
                 name.Text = conditions[i].ToString();
                 TextBox tbPoints = new TextBox();
                 tbPoints.Location = new Point(125, y);
