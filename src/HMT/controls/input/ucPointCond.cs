@@ -14,8 +14,6 @@ namespace HMT.controls.input
     /// </summary>
     public class ucPointCond : UserControl
     {
-        List<LC.IC> _initCond = new List<LC.IC>();
-        List<LC.BC.Point> _boundCond = new List<LC.BC.Point>();
         Data _points = new Data((int)Constants.EPointVector.Count);
         /// <summary>
         /// Text box of each row; its Tag holds the point column it sets and the condition index.
@@ -46,13 +44,11 @@ namespace HMT.controls.input
         /// </summary>
         public void Actualization(List<LC.IC> initCond, List<LC.BC.Point> bc, Data points)
         {
-            _initCond = initCond;
-            _boundCond = bc;
             _points = new Data(points);
             Controls.Clear();
             _tbPoints.Clear();
-            int y = AddRows("Initial conditions", _initCond, (int)Constants.EPointVector.InitCond, 3);
-            AddRows("Boundary conditions", _boundCond, (int)Constants.EPointVector.BoundCond, y);
+            int y = AddRows("Initial conditions", initCond, (int)Constants.EPointVector.InitCond, 3);
+            AddRows("Boundary conditions", bc, (int)Constants.EPointVector.BoundCond, y);
             LoadText();
         }
 
