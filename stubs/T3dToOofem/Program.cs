@@ -2,8 +2,9 @@
 // input file, which HMT starts as an outside program. It does only what the
 // HMT program needs: it copies the head of the control file, writes one node
 // line per mesh node (with the ic/bc of the vertex it lies on) and one element
-// line per quad (with the type and properties of its surface). Edge loads are
-// read past and not mapped. It is not the real T3dToOofem.
+// line per quad (with the type and properties of its surface, and a
+// boundaryloads pair for each side that lies on a curve with an edge load).
+// It is not the real T3dToOofem.
 //
 // Usage: T3dToOofem.exe <t3d.out> <tto.in> <hm.in>
 
@@ -68,6 +69,12 @@ namespace T3dToOofemStub
             return w.Length > 1 ? " " + string.Join(" ", w, 1, w.Length - 1) : "";
         }
 
+        // Key of the edge between two nodes, whichever way it runs.
+        static string EdgeKey(int a, int b)
+        {
+            return Math.Min(a, b).ToString(Inv) + " " + Math.Max(a, b).ToString(Inv);
+        }
+
         static void Run(string meshFile, string ttoFile, string outFile)
         {
             // --- control file ---
@@ -79,6 +86,7 @@ namespace T3dToOofemStub
 
             var vertexProp = new Dictionary<int, string>();
             var surfaceProp = new Dictionary<int, SurfaceProp>();
+            var curveLoad = new Dictionary<int, int>();
             string block = null;
             int blockId = 0;
             for (int i = nodesAt + 1; i < tto.Length; i++)
@@ -105,9 +113,10 @@ namespace T3dToOofemStub
                     }
                     else if (block == "surface" && w[0] == "elemprop")
                         surfaceProp[blockId].ElemProp = Rest(line);
-                    else if (block == "curve")
+                    else if (block == "curve" && w[0] == "boundaryload")
                     {
-                        // edge loads (boundaryload ...) are read past; not mapped
+                        if (w.Length != 2) throw new FormatException("one load number expected");
+                        curveLoad[blockId] = Int(w[1]);
                     }
                     else throw new FormatException("unexpected record");
                 }
@@ -144,7 +153,16 @@ namespace T3dToOofemStub
                     if (kind == 1 && vertexProp.ContainsKey(number)) prop = vertexProp[number];
                     w.WriteLine("node " + id.ToString(Inv) + " coords 2 " + x.ToString("R", Inv) + " " + y.ToString("R", Inv) + prop);
                 }
-                at += nEdges; // edge elements: not needed
+                // edge elements: the load of the curve each lies on, by its two nodes
+                var edgeLoad = new Dictionary<string, int>();
+                for (int k = 0; k < nEdges; k++, at++)
+                {
+                    string[] f = Words(meshLines[at]);
+                    if (f.Length < 5) throw new Exception(meshFile + ": bad edge line: " + meshLines[at]);
+                    int load;
+                    if (curveLoad.TryGetValue(Int(f[4]), out load))
+                        edgeLoad[EdgeKey(Int(f[1]), Int(f[2]))] = load;
+                }
                 w.WriteLine("# elements");
                 for (int k = 0; k < nQuads; k++, at++)
                 {
@@ -154,8 +172,16 @@ namespace T3dToOofemStub
                     SurfaceProp sp;
                     if (!surfaceProp.TryGetValue(surface, out sp) || sp.QuadType == null)
                         throw new Exception(ttoFile + ": no quadtype given for surface " + surface);
+                    var loads = new List<string>();
+                    for (int side = 1; side <= 4; side++)
+                    {
+                        int load;
+                        if (edgeLoad.TryGetValue(EdgeKey(Int(f[side]), Int(f[side % 4 + 1])), out load))
+                            loads.Add(load.ToString(Inv) + " " + side.ToString(Inv));
+                    }
                     w.WriteLine(sp.QuadType + " " + Int(f[0]).ToString(Inv) + " nodes 4 " + Int(f[1]).ToString(Inv) + " "
-                        + Int(f[2]).ToString(Inv) + " " + Int(f[3]).ToString(Inv) + " " + Int(f[4]).ToString(Inv) + sp.ElemProp);
+                        + Int(f[2]).ToString(Inv) + " " + Int(f[3]).ToString(Inv) + " " + Int(f[4]).ToString(Inv) + sp.ElemProp
+                        + (loads.Count > 0 ? " boundaryloads " + (2 * loads.Count).ToString(Inv) + " " + string.Join(" ", loads) : ""));
                 }
             }
         }
