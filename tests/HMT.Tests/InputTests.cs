@@ -59,6 +59,10 @@ namespace HMT.Tests
                 for (int i = 0; i < 2; i++)
                     for (int j = 0; j < 4; j++)
                         Ui.Type(Ui.Field<List<IntegerTextBox[]>>(f, "_itbDomain")[i][j], corners[i, j]);
+                // a number beyond the int range ends at the highest point number
+                IntegerTextBox corner = Ui.Field<List<IntegerTextBox[]>>(f, "_itbDomain")[1][3];
+                Ui.Type(corner, "99999999999");
+                Assert.Equal(4, corner.Value);
                 frmData data = (frmData)f;
                 Assert.Equal(2, Plotted(data, Constants.EDrawKind.PolygonArea).Count);
                 Assert.Equal(4, Plotted(data, Constants.EDrawKind.PointCross)[0].Count);
@@ -74,6 +78,7 @@ namespace HMT.Tests
             Ui.Modal(() => Ui.Click(main, "Geometry"), f =>
             {
                 Assert.Equal(1, Ui.Field<List<DoubleTextBox>>(f, "_dtbYData")[2].Value);
+                Assert.Equal("1", Ui.Field<List<DoubleTextBox>>(f, "_dtbYData")[2].Text);
                 Assert.Equal(2, Plotted((frmData)f, Constants.EDrawKind.PolygonArea).Count);
                 Ui.Click(f, "Cancel");
             });
@@ -163,6 +168,14 @@ namespace HMT.Tests
                     Ui.Type(Ui.Field<List<DoubleTextBox[]>>(temperature, "_dtbLTF")[i][0], (i * 10).ToString());
                     Ui.Type(Ui.Field<List<DoubleTextBox[]>>(temperature, "_dtbLTF")[i][1], (1 + i).ToString());
                 }
+                // a piecewise linear function left with no rows can get rows again after a
+                // constant one was shown
+                ucLTF concentration = Ui.Field<ucLTF[]>(f, "_ucLTF")[(int)LC.BC.EParameters.c];
+                Ui.Field<ComboBox>(concentration, "cbLTF").SelectedIndex = (int)LC.BC.ELTF.PiecewiseLinFunction;
+                Ui.Field<NumericUpDown>(concentration, "nudNLFT").Value = 0;
+                Ui.Find<ListBox>(f, l => true).SelectedIndex = 0;
+                Ui.Find<ListBox>(f, l => true).SelectedIndex = 1;
+                Assert.True(Ui.Field<NumericUpDown>(concentration, "nudNLFT").Enabled);
                 Ui.Click(f, "OK");
             }, Ui.Ok);
             LC.BC.Point second = data.BoundCond.point[1];
@@ -181,6 +194,13 @@ namespace HMT.Tests
             Assert.Equal(new double[] { -1, 0, 0, -1 }, Model.Column(data.Points, (int)Constants.EPointVector.BoundCond));
             Assert.Equal(293, data.BoundCond.point[0].Parameters[(int)LC.BC.EParameters.T]);
             data.Close();
+            // a one-pair function gets its pair when it is picked before any data, or loaded
+            // with none
+            ucLTF function = new ucLTF();
+            Ui.Field<ComboBox>(function, "cbLTF").SelectedIndex = (int)LC.BC.ELTF.PeakFunction;
+            Assert.Single(function.LTFdata);
+            function.Actualization(293, new List<double[]>(), (int)LC.BC.ELTF.HeavisideLTF);
+            Assert.Single(function.LTFdata);
         }
 
         [Fact]
@@ -197,7 +217,11 @@ namespace HMT.Tests
                 Ui.Type(Ui.Field<DoubleTextBox>(properties, "dtbT2"), "20");
                 Ui.Type(Ui.Field<DoubleTextBox>(properties, "dtbA"), "25");
                 Ui.Click(f, "Add");
+                // the end fields and the convection box follow the load shown
+                Assert.False(Ui.Field<DoubleTextBox>(properties, "dtbT2").Enabled);
                 Ui.Find<ListBox>(f, l => true).SelectedIndex = 0;
+                Assert.True(Ui.Field<DoubleTextBox>(properties, "dtbT2").Enabled);
+                Assert.True(Ui.Field<GroupBox>(properties, "gbConvection").Enabled);
                 Assert.Equal((int)LC.BC.Edge.EType.linear, Ui.Field<ComboBox>(properties, "cbType").SelectedIndex);
                 Assert.Equal("convection", Ui.Field<ComboBox>(properties, "cbLoadType").Text);
                 Assert.Equal(20, Ui.Field<DoubleTextBox>(properties, "dtbT2").Value);

@@ -31,6 +31,8 @@ namespace HMT.Tests
             Assert.Equal("1-2--5", text);
             Assert.Equal(new[] { "1-2", "2-3", "3-4" }, edges.Select(e => e[0] + "-" + e[1]));
             Assert.Throws<Exception>(() => Functions.ReadTextInputOfEdges("1-2;3", 4, out text, out edges));
+            // a repeat must rise, else it would never end
+            Assert.Throws<Exception>(() => Functions.ReadTextInputOfEdges("2-1--4", 4, out text, out edges));
         }
 
         [Fact]
@@ -65,6 +67,7 @@ namespace HMT.Tests
             Assert.Contains("ConstantFunction 1 f(t) 0", lines);
             Assert.Contains("PiecewiseLinFunction 2 nPoints 2 t 0 10  f(t) 0 1 ", lines);
             Assert.Contains("nodeprop ic 2 1 2 bc 2 1 2", lines);
+            Assert.Contains(lines, l => l.StartsWith("HeMoTK 1 d "));
         }
 
         [Fact]
@@ -72,12 +75,13 @@ namespace HMT.Tests
         {
             FileInfo file = TempFile();
             File.WriteAllLines(file.FullName, new[] { "Domain type: HeMa1", "Output for time 1.0e+001", "Node 1", "1 2.83e+002 5.0e-001",
-                "Node 2", "2 2.93e+002 1.0e-001", "Output for time 2.0e+001", "Node 1", "1 2.84e+002 4.0e-001", "Node 2", "2 293 0.2" });
+                "Node 2", "2 2.93e+002 1.0e-001", "Output for time 2.0e+001", "Node 1", "1 2.84e+002 4.0e-001", "Node 2", "2 293 -0.2" });
             List<List<double[]>> data = null;
             List<double> time = null;
             GNUplot.GetNodesValues(file, 2, ref data, ref time);
             Assert.Equal(new[] { 10.0, 20 }, time);
             Assert.Equal(new[] { 284, 0.4 }, data[1][0]);
+            Assert.Equal(new[] { 293, -0.2 }, data[1][1]);
             Assert.Equal(new[] { 283, 293.0 }, GNUplot.GetRangeOfNodesValues(data)[0]);
             File.WriteAllLines(file.FullName, new[] { "Domain type: HeMa1", "Output for time 10", "Node 1", "1 283" });
             Assert.Throws<Exception>(() => GNUplot.GetNodesValues(file, 1, ref data, ref time));

@@ -136,6 +136,7 @@ namespace HMT.controls
                         Geometry = frmD.Geometry;
                     }
                 }
+                frmD.Dispose();
             }
             catch (Exception ex)
             {
@@ -160,6 +161,7 @@ namespace HMT.controls
                         _oofem = new Oofem(frmC.oofem);
                     }
                 }
+                frmC.Dispose();
             }
             catch (Exception ex)
             {
@@ -181,6 +183,7 @@ namespace HMT.controls
                     {
                     }
                 }
+                frmD.Dispose();
             }
             catch (Exception ex)
             {

@@ -73,14 +73,12 @@ namespace NORRONEX.Bramelor
         #region GraphPanel_Paint
         private void GraphPanel_Paint(object sender, PaintEventArgs e)
         {
-            // Drawing goes to a new Graphics from CreateGraphics rather than e.Graphics.
-            using (Graphics g = this.CreateGraphics())
+            // Drawing goes to the event's Graphics, with its clip region and buffer.
+            Graphics g = e.Graphics;
+            this.InitGraphics(g);
+            if (this.dataXY != null)
             {
-                this.InitGraphics(g);
-                if (this.dataXY != null)
-                {
-                    this.DrawData(g);
-                }
+                this.DrawData(g);
             }
 		}
         #endregion
@@ -143,6 +141,7 @@ namespace NORRONEX.Bramelor
             for (int i = 0; i < dataXY.Count; i++)
             {
                 Pen pen;
+                drawBrush.Dispose();
                 // Series without a colour are drawn in red.
                 if (dataXY[i].color != Color.Empty)
                 {
@@ -188,7 +187,12 @@ namespace NORRONEX.Bramelor
                     default:
                         throw new Exception("GrapPanel: DrawData: Unsupported type!!!");
                 }
+                if (pen != Pens.Red)
+                    pen.Dispose();
             }
+            drawBrush.Dispose();
+            format.Dispose();
+            font.Dispose();
         }
         #endregion
 

@@ -49,9 +49,7 @@ namespace NORRONEX.Solvitra
             CheckDataLength();
         }
         /// <summary>
-        /// Only the values and the texts are copied. color and type keep their field defaults,
-        /// because this constructor does not chain to this(), so color stays default(Color), not
-        /// Gray.
+        /// The values, the texts, the colour and the type are copied.
         /// </summary>
         public DataXY(DataXY xy)
         {
@@ -60,6 +58,8 @@ namespace NORRONEX.Solvitra
             name = xy.name;
             xLabel = xy.xLabel;
             yLabel = xy.yLabel;
+            color = xy.color;
+            type = xy.type;
         }
 
         public DataXY(FileInfo fileInfo)
@@ -187,8 +187,7 @@ namespace NORRONEX.Solvitra
         {
             get
             {
-                // This needs at least two points; IsEquidistant indexes x[1] and throws on shorter
-                // data.
+                // Fewer than two points are not equidistant, so they give NaN.
                 if (IsEquidistant) return x[1] - x[0];
                 return double.NaN;
             }
@@ -208,31 +207,31 @@ namespace NORRONEX.Solvitra
         /// <param name="fileInfo">file info</param>
         private void ReadFromFile(FileInfo fileInfo)
         {
-            // Comma-separated lines are parsed with the current culture. Under a culture that uses
-            // a comma as the decimal separator, the values split wrongly.
-            FileStream fs = new FileStream(fileInfo.FullName, FileMode.Open);
-            StreamReader sr = new StreamReader(fs);
-            string[] dataString = new string[2];
-            // The full path becomes the series name. This overload is used only by the FileInfo
-            // constructor.
-            name = fileInfo.FullName;
-            color = Color.DarkBlue;
-            x.Clear();
-            y.Clear();
-            string s;
-            // A line with no comma makes dataString[1] throw. An empty line makes Double.Parse
-            // throw.
-            while ((s = sr.ReadLine()) != null)
+            // Comma-separated lines are parsed with the fixed format provider, whose decimal
+            // separator is a dot, whatever the current culture.
+            using (FileStream fs = new FileStream(fileInfo.FullName, FileMode.Open))
+            using (StreamReader sr = new StreamReader(fs))
             {
-                if (s != null)
+                string[] dataString = new string[2];
+                // The full path becomes the series name. This overload is used only by the FileInfo
+                // constructor.
+                name = fileInfo.FullName;
+                color = Color.DarkBlue;
+                x.Clear();
+                y.Clear();
+                string s;
+                // A line with no comma makes dataString[1] throw. An empty line makes Double.Parse
+                // throw; the file is closed either way.
+                while ((s = sr.ReadLine()) != null)
                 {
-                    dataString = s.Split(',');
-                    x.Add(Double.Parse(dataString[0]));
-                    y.Add(Double.Parse(dataString[1]));
+                    if (s != null)
+                    {
+                        dataString = s.Split(',');
+                        x.Add(Double.Parse(dataString[0], NumberStyles.Float, Constants.FormatProvider));
+                        y.Add(Double.Parse(dataString[1], NumberStyles.Float, Constants.FormatProvider));
+                    }
                 }
             }
-            fs.Close();
-            sr.Close();
         }
 
         /// <summary>
@@ -241,40 +240,44 @@ namespace NORRONEX.Solvitra
         /// <param name="fileName"></param>
         public void ReadFromFile(string fileName)
         {
-            FileStream fs = new FileStream(fileName, FileMode.Open);
-            StreamReader sr = new StreamReader(fs);
-            string[] dataString = new string[2];
-            Clear();
-            string s;
-            while ((s = sr.ReadLine()) != null)
+            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (StreamReader sr = new StreamReader(fs))
             {
-                if (s != null)
+                string[] dataString = new string[2];
+                Clear();
+                string s;
+                while ((s = sr.ReadLine()) != null)
                 {
-                    dataString = s.Split(';');
-                    // The separators are tried in order: semicolon, then tab, then space. The
-                    // first one that gives at least two fields wins, and any extra fields are
-                    // ignored.
-                    if (dataString.GetLength(0) < 2)
+                    if (s != null)
                     {
-                        dataString = s.Split('\t');
+                        dataString = s.Split(';');
+                        // The separators are tried in order: semicolon, then tab, then space. The
+                        // first one that gives at least two fields wins, and any extra fields are
+                        // ignored.
+                        if (dataString.GetLength(0) < 2)
+                        {
+                            dataString = s.Split('\t');
+                        }
+                        if (dataString.GetLength(0) < 2)
+                        {
+                            dataString = s.Split(' ');
+                        }
+                        if (dataString.GetLength(0) < 2)
+                        {
+                            throw new Exception("DataXY: ReadFromFile: there is only one number in line or wrong separator");
+                        }
+                        double num, numY;
+                        // A line whose x or y fails to parse is skipped as a whole, so x and y keep
+                        // the same length.
+                        if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator,Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num)
+                            && double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out numY))
+                        {
+                            x.Add(num);
+                            y.Add(numY);
+                        }
                     }
-                    if (dataString.GetLength(0) < 2)
-                    {
-                        dataString = s.Split(' ');
-                    }
-                    if (dataString.GetLength(0) < 2)
-                    {
-                        throw new Exception("DataXY: ReadFromFile: there is only one number in line or wrong separator");
-                    }
-                    double num;
-                    // A value that fails to parse is skipped on its own, so x and y can end up
-                    // with different lengths, and nothing here checks for that.
-                    if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator,Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num)) x.Add(num);
-                    if (double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num)) y.Add(num);
                 }
             }
-            fs.Close();
-            sr.Close();
         }
 
         /// <summary>
@@ -289,52 +292,52 @@ namespace NORRONEX.Solvitra
             {
                 throw new Exception("DataXY: ReadFromFile(string fileName, int nItems): nItems<1!!!");
             }
-            FileStream fs = new FileStream(fileName, FileMode.Open);
-            StreamReader sr = new StreamReader(fs);
-            string s;
-            double num;
             List<DataXY> dataList;
-            string[] dataString = new string[nItems];
-            dataList = new List<DataXY>();
-            // Only nItems - 1 series are created: one for nItems 2, two for nItems 3. For 3
-            // columns the file order is x, second x, y.
-            for (int i = 0; i < nItems - 1; i++)
+            using (FileStream fs = new FileStream(fileName, FileMode.Open))
+            using (StreamReader sr = new StreamReader(fs))
             {
-                dataList.Add(new DataXY());
-            }
-            while ((s = sr.ReadLine()) != null)
-            {
-                if (s != null)
+                string s;
+                double num;
+                string[] dataString = new string[nItems];
+                dataList = new List<DataXY>();
+                // Only nItems - 1 series are created: one for nItems 2, two for nItems 3. For 3
+                // columns the file order is x, second x, y.
+                for (int i = 0; i < nItems - 1; i++)
                 {
-                    dataString = SplittingLine(s, nItems);
-                    switch (nItems)
+                    dataList.Add(new DataXY());
+                }
+                while ((s = sr.ReadLine()) != null)
+                {
+                    if (s != null)
                     {
-                        case 2:
-                            if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
-                                dataList[0].x.Add(num);
-                            if (double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
-                                dataList[0].y.Add(num);
-                            break;
-                        case 3:
-                            if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
-                                dataList[0].x.Add(num);
-                            if (double.TryParse(dataString[2].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
-                                dataList[0].y.Add(num);
-                            if (double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
-                            {
-                                dataList[1].x.Add(num);
-                                // The second series gets the first y value ever read, not this
-                                // line's y. The lines are at least kept equal in count.
-                                dataList[1].y.Add(dataList[0].y[0]);
-                            }
-                            break;
-                        default:
-                            throw new Exception("DataXY: ReadFromFile(string fileName, int nItems): wrong case!!!");
+                        dataString = SplittingLine(s, nItems);
+                        switch (nItems)
+                        {
+                            case 2:
+                                if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                    dataList[0].x.Add(num);
+                                if (double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                    dataList[0].y.Add(num);
+                                break;
+                            case 3:
+                                if (double.TryParse(dataString[0].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                    dataList[0].x.Add(num);
+                                if (double.TryParse(dataString[2].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                    dataList[0].y.Add(num);
+                                if (double.TryParse(dataString[1].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                {
+                                    dataList[1].x.Add(num);
+                                    // The second series shares this line's y.
+                                    if (double.TryParse(dataString[2].Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator), NumberStyles.Float, Constants.FormatProvider, out num))
+                                        dataList[1].y.Add(num);
+                                }
+                                break;
+                            default:
+                                throw new Exception("DataXY: ReadFromFile(string fileName, int nItems): wrong case!!!");
+                        }
                     }
                 }
             }
-            fs.Close();
-            sr.Close();
             // This is the only length check. A value skipped by TryParse shows up here as a "wrong
             // data count" error.
             if (!ControlListDataXY(dataList))
@@ -421,12 +424,13 @@ namespace NORRONEX.Solvitra
         {
             get
             {
-                // Spacing is compared exactly, so small floating-point rounding in the x values
-                // makes this false. Fewer than two points throws.
+                // Spacing is compared within a relative tolerance, so floating-point rounding in
+                // the x values is allowed. Fewer than two points are not equidistant.
+                if (x.Count < 2) return false;
                 double exp = x[1] - x[0];
                 for (int i = 1; i < x.Count; i++)
                 {
-                    if (x[i] - x[i - 1] != exp)
+                    if (Math.Abs(x[i] - x[i - 1] - exp) > 1e-9 * Math.Abs(exp))
                     {
                         return false;
                     }

@@ -178,13 +178,14 @@ namespace NORRONEX.Solvitra
                                 // This skips only when both ends are above maxPointNumber; if just
                                 // one end is above, the loop below still runs.
                                 if (maxPointNumber < start1 && maxPointNumber < start2 && start1 != start2) continue;//if wrong litera i go next
+                                // A repeat needs a rising edge, so the step is positive and the loop
+                                // below ends.
+                                if (start2 <= start1)
+                                    throw new Exception("Functions: ReadTextInputOfEdges: wrong data order!!!");
                                 // The step is start2 - start1, and the limit is cut to
                                 // maxPointNumber. For "3-5--9" the step is 2 and nRepeats is 7, so
                                 // the starts are 3, 5 and 7, and the last edge ends at 9.
                                 int nRepeats = Math.Min(maxPointNumber, Convert.ToInt32(strParts[1])) - (start2 - start1);
-                                // With start2 < start1 the step is negative and the loop runs at
-                                // most once. With start2 == start1 the step is zero and, when
-                                // start1 is not above nRepeats, the loop never ends.
                                 for (int j = start1; j <= nRepeats; j += start2 - start1)
                                 {
                                     ListOfNumbers.Add(new int[] { j, j + (start2 - start1) });
@@ -252,16 +253,15 @@ namespace NORRONEX.Solvitra
         /// <returns></returns>
         public static bool IsArea(DataXY a)
         {
-            // Each equal pair found lowers the count by one, so three copies of one point lower it
-            // by three (three pairs), not two. The result therefore only approximates the number
-            // of distinct points.
+            // A point equal to a later one lowers the count once, so yeap is the number of
+            // distinct points.
             int required = 3;
             int yeap = a.Count;
             for (int i = 0; i < a.Count; i++)
             {
                 for (int j = i + 1; j < a.Count; j++)
                 {
-                    if (a.PointsAreEqual(i, j)) yeap--;
+                    if (a.PointsAreEqual(i, j)) { yeap--; break; }
                 }
             }
             if (yeap >= required) return true;
@@ -275,7 +275,7 @@ namespace NORRONEX.Solvitra
             {
                 for (int j = i + 1; j < a.Count; j++)
                 {
-                    if (a.PointsAreEqual(i, j)) yeap--;
+                    if (a.PointsAreEqual(i, j)) { yeap--; break; }
                 }
             }
             if (yeap >= required) return true;

@@ -17,79 +17,80 @@ namespace NORRONEX.Solvitra
         {
             if (oofemFileOutput.Exists)
             {
-                StreamReader oofemFileReader = new StreamReader(new FileStream(oofemFileOutput.FullName, FileMode.Open));
-                string lineRead;
-                int nVariables = 0;
-                data = new List<List<double[]>>();
-                time = new List<double>();
-
-                bool readNodes = false;
-
-                while ((lineRead = oofemFileReader.ReadLine()) != null)
+                using (StreamReader oofemFileReader = new StreamReader(new FileStream(oofemFileOutput.FullName, FileMode.Open)))
                 {
-                    if (lineRead.Contains("Domain type:"))
-                    {
-                        // Heat gives one value per node, heat and moisture gives two; any other
-                        // domain type is an error.
-                        if (lineRead.Contains(Functions.GetEnumDescription(Constants.ETransportProblem.Heat)))
-                            nVariables = 1;
-                        else if (lineRead.Contains(Functions.GetEnumDescription(Constants.ETransportProblem.HeatAndMoisture)))
-                            nVariables = 2;
-                        else
-                            throw new Exception("GNUplot: GetNodesValues: wrong domain type!!!");
-                        // Stop at the first domain line so the second loop continues from this
-                        // point in the stream.
-                        break;
-                    }
-                }
-                while ((lineRead = oofemFileReader.ReadLine()) != null)
-                {   
-                    // Matches unsigned numbers only, so a minus sign is not part of the match;
-                    // "1.5E-03" matches as one number, "12" matches as well.
-                    string strDouble = @"\d+\.?\d*([Ee][\+\-]\d*)?";
-                    // readNodes stays true until nNodes rows are read, so a new time header inside
-                    // an unfinished block is ignored.
-                    if (lineRead.Contains("Output for time") && !readNodes)
-                    {
-                        data.Add(new List<double[]>());
-                        // The first number on the header line is taken as the time of this step.
-                        if (Regex.Match(lineRead, strDouble).Success)
-                            time.Add(Common.StringToDouble(Regex.Match(lineRead, strDouble).ToString(), "SourceFiles: GNUplot: GetNodesValues: wrong time!!!"));
-                        else
-                            throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong time expresion!!!");
-                        readNodes = true;
-                    }
+                    string lineRead;
+                    int nVariables = 0;
+                    data = new List<List<double[]>>();
+                    time = new List<double>();
 
-                    else if (lineRead.Contains("Node") && readNodes)
+                    bool readNodes = false;
+
+                    while ((lineRead = oofemFileReader.ReadLine()) != null)
                     {
-                        while ((lineRead = oofemFileReader.ReadLine()) != null)
+                        if (lineRead.Contains("Domain type:"))
                         {
-                            if (Regex.Match(lineRead, strDouble).Success)
-                            {
-                                MatchCollection matches = Regex.Matches(lineRead, strDouble);
-                                // The first match is the node number, so a row needs exactly
-                                // nVariables + 1 numbers; with two variables a valid row has
-                                // three.
-                                if (matches.Count != nVariables + 1)
-                                    throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong node value!!!");
-
-                                double[] tempMatches = new double[nVariables];
-                                for(int i = 0; i < nVariables; i++)
-                                    tempMatches[i] = Common.StringToDouble( matches[i + 1].ToString(), "SourceFiles: GNUplot: GetNodesValues: wrong node value!!!");
-                                data[data.Count - 1].Add(tempMatches);
-
-                                // Once nNodes rows are collected the step is complete and the next
-                                // time header may open a new one.
-                                if(data[data.Count - 1].Count == nNodes)
-                                    readNodes = false;
-                                break;
-                            }
+                            // Heat gives one value per node, heat and moisture gives two; any other
+                            // domain type is an error.
+                            if (lineRead.Contains(Functions.GetEnumDescription(Constants.ETransportProblem.Heat)))
+                                nVariables = 1;
+                            else if (lineRead.Contains(Functions.GetEnumDescription(Constants.ETransportProblem.HeatAndMoisture)))
+                                nVariables = 2;
                             else
-                                throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong node value(s)!!!");
+                                throw new Exception("GNUplot: GetNodesValues: wrong domain type!!!");
+                            // Stop at the first domain line so the second loop continues from this
+                            // point in the stream.
+                            break;
+                        }
+                    }
+                    while ((lineRead = oofemFileReader.ReadLine()) != null)
+                    {   
+                        // Matches signed numbers, so a value below zero keeps its sign;
+                        // "-1.5E-03" matches as one number, "12" matches as well.
+                        string strDouble = @"-?\d+\.?\d*([Ee][\+\-]\d*)?";
+                        // readNodes stays true until nNodes rows are read, so a new time header inside
+                        // an unfinished block is ignored.
+                        if (lineRead.Contains("Output for time") && !readNodes)
+                        {
+                            data.Add(new List<double[]>());
+                            // The first number on the header line is taken as the time of this step.
+                            if (Regex.Match(lineRead, strDouble).Success)
+                                time.Add(Common.StringToDouble(Regex.Match(lineRead, strDouble).ToString(), "SourceFiles: GNUplot: GetNodesValues: wrong time!!!"));
+                            else
+                                throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong time expresion!!!");
+                            readNodes = true;
+                        }
+
+                        else if (lineRead.Contains("Node") && readNodes)
+                        {
+                            while ((lineRead = oofemFileReader.ReadLine()) != null)
+                            {
+                                if (Regex.Match(lineRead, strDouble).Success)
+                                {
+                                    MatchCollection matches = Regex.Matches(lineRead, strDouble);
+                                    // The first match is the node number, so a row needs exactly
+                                    // nVariables + 1 numbers; with two variables a valid row has
+                                    // three.
+                                    if (matches.Count != nVariables + 1)
+                                        throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong node value!!!");
+
+                                    double[] tempMatches = new double[nVariables];
+                                    for(int i = 0; i < nVariables; i++)
+                                        tempMatches[i] = Common.StringToDouble( matches[i + 1].ToString(), "SourceFiles: GNUplot: GetNodesValues: wrong node value!!!");
+                                    data[data.Count - 1].Add(tempMatches);
+
+                                    // Once nNodes rows are collected the step is complete and the next
+                                    // time header may open a new one.
+                                    if(data[data.Count - 1].Count == nNodes)
+                                        readNodes = false;
+                                    break;
+                                }
+                                else
+                                    throw new Exception("SourceFiles: GNUplot: GetNodesValues: wrong node value(s)!!!");
+                            }
                         }
                     }
                 }
-                oofemFileReader.Close();
                 // Each step must have a time, every step the same node count as the first, and
                 // every row the same value count.
                 if (data.Count != time.Count)

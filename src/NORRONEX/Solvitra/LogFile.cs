@@ -5,7 +5,7 @@ namespace NORRONEX.Solvitra
     /// <summary>
     /// Class for writing log files.
     /// </summary>
-    public class LogFile : ILog
+    public class LogFile : ILog, System.IDisposable
     {
         StreamWriter _sw;
 
@@ -16,8 +16,10 @@ namespace NORRONEX.Solvitra
         public LogFile(string filename)
         {
             // CreateText replaces any existing file at this path and writes UTF-8; it throws if
-            // the path is invalid or the folder does not exist.
+            // the path is invalid or the folder does not exist. Each write reaches the file at
+            // once, so no text is lost if the log is never disposed.
             _sw = File.CreateText(filename);
+            _sw.AutoFlush = true;
         }
 
         /// <summary>
@@ -46,6 +48,14 @@ namespace NORRONEX.Solvitra
         public void WriteLine()
         {
             _sw.WriteLine();
+        }
+
+        /// <summary>
+        /// Closes the file.
+        /// </summary>
+        public void Dispose()
+        {
+            _sw.Dispose();
         }
     }
 }

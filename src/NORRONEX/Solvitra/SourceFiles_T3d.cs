@@ -293,80 +293,79 @@ namespace NORRONEX.Solvitra
                     int agrs, probType, nNodes;
                     int[] elementDef = new int[8];
                     int[] elemNumberByType = new int[Enum.GetValues(typeof(EGeomTypes)).Length];
-                    // The reader is closed only on the normal path; an exception while parsing
-                    // leaves the file open.
-                    StreamReader reader = new StreamReader(new FileStream(fileT3dMesh.FullName, FileMode.Open));
-
-                    for (int i = 0; i < elemNumberByType.Length; i++)
-                        elementGeometry.Add(new List<int[]>());
-
-                    text = reader.ReadLine();
-                    text = StringClearing(text);
-                    values = text.Split(';');
-                    agrs = Common.StringToInt32(values[0]);
-                    probType = Common.StringToInt32(values[3]);
-                    // The first header line must contain 7 in field 0 and 8 in field 3; any other
-                    // file is rejected.
-                    if (agrs != 7 || probType != 8)
-                        throw new Exception("SourceFile: T3d: GetMeshData: Unsupported output file with mesh!!!");
-                    text = reader.ReadLine();
-                    text = StringClearing(text);
-                    values = text.Split(';');
-                    if (values.Length != 8)
-                        throw new Exception("SourceFile: T3d: GetMeshData: Unsupported output file with mesh!!!");
-
-                    // The second header has 8 counts: nodes, edges, triangles, quads, and four 3D
-                    // counts that must all be zero.
-                    for (int i = 0; i < 8; i++)
-                        elementDef[i] = Common.StringToInt32(values[i]);
-                    if (elementDef[4] != 0 || elementDef[5] != 0 || elementDef[6] != 0 || elementDef[7] != 0)
-                        throw new Exception("SourceFile: T3d: GetMeshData: Unsupported mesh type (3D)!!!");
-                    nNodes = elementDef[0];
-                    elemNumberByType[0] = elementDef[1];
-                    elemNumberByType[1] = elementDef[2];
-                    elemNumberByType[2] = elementDef[3];
-                    int partNo = 0;
-                    while ((text = reader.ReadLine()) != null)
+                    // The reader is closed also when an exception stops the parsing.
+                    using (StreamReader reader = new StreamReader(new FileStream(fileT3dMesh.FullName, FileMode.Open)))
                     {
-                        // Stops reading once partNo has gone past the last element kind.
-                        if (!Enum.IsDefined(typeof(EGeomTypes), partNo + (int)EGeomTypes.edges))
-                            break;
-                        if (text != null && text != "")
+                        for (int i = 0; i < elemNumberByType.Length; i++)
+                            elementGeometry.Add(new List<int[]>());
+
+                        text = reader.ReadLine();
+                        text = StringClearing(text);
+                        values = text.Split(';');
+                        agrs = Common.StringToInt32(values[0]);
+                        probType = Common.StringToInt32(values[3]);
+                        // The first header line must contain 7 in field 0 and 8 in field 3; any other
+                        // file is rejected.
+                        if (agrs != 7 || probType != 8)
+                            throw new Exception("SourceFile: T3d: GetMeshData: Unsupported output file with mesh!!!");
+                        text = reader.ReadLine();
+                        text = StringClearing(text);
+                        values = text.Split(';');
+                        if (values.Length != 8)
+                            throw new Exception("SourceFile: T3d: GetMeshData: Unsupported output file with mesh!!!");
+
+                        // The second header has 8 counts: nodes, edges, triangles, quads, and four 3D
+                        // counts that must all be zero.
+                        for (int i = 0; i < 8; i++)
+                            elementDef[i] = Common.StringToInt32(values[i]);
+                        if (elementDef[4] != 0 || elementDef[5] != 0 || elementDef[6] != 0 || elementDef[7] != 0)
+                            throw new Exception("SourceFile: T3d: GetMeshData: Unsupported mesh type (3D)!!!");
+                        nNodes = elementDef[0];
+                        elemNumberByType[0] = elementDef[1];
+                        elemNumberByType[1] = elementDef[2];
+                        elemNumberByType[2] = elementDef[3];
+                        int partNo = 0;
+                        while ((text = reader.ReadLine()) != null)
                         {
-                            text = StringClearing(text);
-                            values = text.Split(';');
-                            // The first nNodes non-empty lines are node records. Field 0 is the
-                            // number and fields 1 and 2 are x and y; any further fields are
-                            // ignored.
-                            if (nodes.Count < nNodes)
+                            // Stops reading once partNo has gone past the last element kind.
+                            if (!Enum.IsDefined(typeof(EGeomTypes), partNo + (int)EGeomTypes.edges))
+                                break;
+                            if (text != null && text != "")
                             {
-                                nodes.Add(Common.StringToDouble(values[1]), Common.StringToDouble(values[2]));
-                            }
-                            else
-                            {
-                                // Advances past every element group that is already full,
-                                // including groups whose count is zero. For example, with counts
-                                // 5,0,12 the sixth element line goes straight to the quads.
-                                for (int i = partNo; i < elemNumberByType.Length; i++)
+                                text = StringClearing(text);
+                                values = text.Split(';');
+                                // The first nNodes non-empty lines are node records. Field 0 is the
+                                // number and fields 1 and 2 are x and y; any further fields are
+                                // ignored.
+                                if (nodes.Count < nNodes)
                                 {
-                                    if (elementGeometry[partNo].Count == elemNumberByType[partNo])
-                                        partNo++;
-                                    else
-                                        break;
+                                    nodes.Add(Common.StringToDouble(values[1]), Common.StringToDouble(values[2]));
                                 }
-                                if (partNo == elemNumberByType.Length)
-                                    break;
-                                // The length is partNo plus 2: 2 node numbers for an edge, 3 for a
-                                // triangle, 4 for a quad. They are read from field 1 on, skipping
-                                // the element number.
-                                int[] element = new int[partNo + (int)EGeomTypes.edges];
-                                for (int i = 0; i < element.Length; i++)
-                                    element[i] = Common.StringToInt32(values[i + 1]);
-                                elementGeometry[partNo].Add(element);
+                                else
+                                {
+                                    // Advances past every element group that is already full,
+                                    // including groups whose count is zero. For example, with counts
+                                    // 5,0,12 the sixth element line goes straight to the quads.
+                                    for (int i = partNo; i < elemNumberByType.Length; i++)
+                                    {
+                                        if (elementGeometry[partNo].Count == elemNumberByType[partNo])
+                                            partNo++;
+                                        else
+                                            break;
+                                    }
+                                    if (partNo == elemNumberByType.Length)
+                                        break;
+                                    // The length is partNo plus 2: 2 node numbers for an edge, 3 for a
+                                    // triangle, 4 for a quad. They are read from field 1 on, skipping
+                                    // the element number.
+                                    int[] element = new int[partNo + (int)EGeomTypes.edges];
+                                    for (int i = 0; i < element.Length; i++)
+                                        element[i] = Common.StringToInt32(values[i + 1]);
+                                    elementGeometry[partNo].Add(element);
+                                }
                             }
                         }
                     }
-                    reader.Close();
                 }
             }
 

@@ -122,8 +122,9 @@ namespace NORRONEX.Solvitra
                                     Convert.ToString(materials[i].Parameters[(int)Constituent.EParameters.c], Constants.FormatProvider));
                             break;
                         case Constants.ETransportProblem.HeatAndMoisture:
+                            // The coupled heat and moisture material of the solver.
                             for (i = 0; i < materials.Count; i++)
-                                fileWriter.WriteLine("IsoHeat " + (i + 1) +
+                                fileWriter.WriteLine("HeMoTK " + (i + 1) +
                                     " d " + Convert.ToString(materials[i].Parameters[(int)Constituent.EParameters.rho], Constants.FormatProvider) +
                                     " a_0 " + Convert.ToString(materials[i].Parameters[(int)Constituent.EParameters.a_0], Constants.FormatProvider) +
                                     " nn " + Convert.ToString(materials[i].Parameters[(int)Constituent.EParameters.nn], Constants.FormatProvider) +

@@ -354,6 +354,7 @@ namespace HMT.controls.input
                     _itbDomain.Clear();
                     _dtbThick.Clear();
                     _ccbColor.Clear();
+                    _dtbElemSize.Clear();
                     for (int i = 0; i < _nDomains; i++)
                     {
                         _pDomain.Add(new Panel());
@@ -599,6 +600,7 @@ namespace HMT.controls.input
                         LoadFrmData();
                     }
                 }
+                frm.Dispose();
             } 
             catch (Exception ex) 
             {
@@ -625,6 +627,7 @@ namespace HMT.controls.input
                         ucPointCond1.Actualization(_initCond, _bc.point, Points);
                     }
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {
@@ -649,6 +652,7 @@ namespace HMT.controls.input
                         ucEdgeCond1.Actualization(_bc.edge, _edges, _nPoints);
                     }
                 }
+                frm.Dispose();
             } 
             catch (Exception ex) 
             {
@@ -673,6 +677,7 @@ namespace HMT.controls.input
                         ucPointCond1.Actualization(_initCond, _bc.point, Points); 
                     }
                 }
+                frm.Dispose();
             } 
             catch (Exception ex) 
             {

@@ -12,7 +12,7 @@ namespace HMT.controls.input
 {
     public partial class ucLTF : UserControl
     {
-        private List<double[]> _LTFdata;
+        private List<double[]> _LTFdata = new List<double[]>();
         private int _LTFtype = new int();
         private double _parameter;
         private List<DoubleTextBox[]> _dtbLTF;
@@ -186,15 +186,21 @@ namespace HMT.controls.input
                 || cbLTF.SelectedIndex == ELTF.HeavisideLTF.GetHashCode())
             {
                 // Setting the counter here can raise nudNLFT_ValueChanged, which resizes _LTFdata
-                // before the rows below read it.
+                // before the rows below read it; with events off the one pair is added here.
                 nudNLFT.Value = 1;
                 nudNLFT.Enabled = false;
+                if (_LTFdata.Count == 0)
+                    _LTFdata.Add(new double[2]);
             }
             else if (cbLTF.SelectedIndex == -1)
                 nudNLFT.Value = 0;
+            else if (cbLTF.SelectedIndex == ELTF.PiecewiseLinFunction.GetHashCode())
+                // Only the piecewise linear type unlocks the counter, also with no rows.
+                nudNLFT.Enabled = true;
          
-            // All rows and captions are discarded and rebuilt; the old boxes are removed from the
-            // panel but not disposed.
+            // All rows and captions are discarded, disposed and rebuilt.
+            for (int i = this.pLTF.Controls.Count - 1; i >= 0; i--)
+                this.pLTF.Controls[i].Dispose();
             this.pLTF.Controls.Clear();
 
             this._dtbLTF = new List<DoubleTextBox[]>();
@@ -231,12 +237,6 @@ namespace HMT.controls.input
                 {
                     this._dtbLTF[i][0].Enabled = false;
                     this._dtbLTF[i][0].Clear();
-                }
-                else if (this.cbLTF.SelectedIndex == ELTF.PiecewiseLinFunction.GetHashCode())
-                {
-                    // Only the piecewise linear type unlocks the counter, and only once a row
-                    // exists.
-                    this.nudNLFT.Enabled = true;
                 }
             }
 

@@ -127,6 +127,8 @@ namespace HMT.controls.input
                 // The stored type is a double used directly as a combo index, so it must match the
                 // order of Edge.EType as returned by Enum.GetValues.
                 cbType.SelectedIndex = Convert.ToInt32(_boundCond.ParamEdge[Edge.EParamEdge.type.GetHashCode()]);
+                // The handler does not run here, so the end fields follow the type by hand.
+                dtbT2.Enabled = dtbC2.Enabled = cbType.SelectedIndex == Edge.EType.linear.GetHashCode();
 
                 dtbT1.Value = _boundCond.Parameters[0][EParameters.T.GetHashCode()];
                 dtbT2.Value = _boundCond.Parameters[1][EParameters.T.GetHashCode()];
@@ -136,10 +138,11 @@ namespace HMT.controls.input
                 // A stored load type that matches no ELoadType member falls back to the first
                 // entry. The handler is run by hand with events briefly enabled so ParamEdge and
                 // the convection box follow the shown choice, and PropChanged is raised during
-                // loading.
+                // loading. A defined load type sets the convection box here.
                 if(Enum.IsDefined(typeof(Edge.ELoadType), Convert.ToInt32(_boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()])))
                 {
                     cbLoadType.Text = Convert.ToString((Edge.ELoadType)_boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()]);
+                    gbConvection.Enabled = cbLoadType.Text == Edge.ELoadType.convection.ToString();
                 }
                 else
                 {

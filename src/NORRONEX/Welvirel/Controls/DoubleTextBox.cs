@@ -107,9 +107,8 @@ namespace NORRONEX.Welvirel.Controls
                 else
                 {
                     _x = value;
-                    // Shows the value in fixed scientific form, not in Format; 1234.5 shows as
-                    // "1.2345E+003".
-                    base.Text = value.ToString("#.0000E+000", NORRONEX.Welvirel.Controls.Constants.FormatProvider);
+                    // Shows the value in Format, as leaving the box does.
+                    base.Text = value.ToString(_format, NORRONEX.Welvirel.Controls.Constants.FormatProvider);
                 }
             }
         }

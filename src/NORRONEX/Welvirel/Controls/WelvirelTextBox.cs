@@ -11,9 +11,10 @@ namespace NORRONEX.Welvirel.Controls
 	{
 
         [System.ComponentModel.DefaultValue( true )]
-        public bool SelectNextControlOnEnter
+        public new bool SelectNextControlOnEnter
         {
-            get { return _sncoe; } set { _sncoe = value; }
+            // The base text box keeps its own flag, so it is set as well.
+            get { return _sncoe; } set { _sncoe = base.SelectNextControlOnEnter = value; }
         }
         bool _sncoe = true;
 

@@ -240,11 +240,11 @@ namespace NORRONEX.Welvirel.Controls
             }
             else
             {
-                // Decimal input is accepted, rounded half to even, then clamped: "7.6" gives 8,
+                // Decimal input is accepted, rounded half to even, then clamped before it is
+                // converted, so a number beyond the int range ends at the limit: "7.6" gives 8,
                 // "2.5" gives 2, and with the range <0, 5> "7.6" ends as 5.
-                romanNumber = Math.Round(romanNumber);
+                romanNumber = Math.Max(Math.Min(Math.Round(romanNumber), _max), _min);
                 int i = Convert.ToInt32(romanNumber);
-                i = Math.Max(Math.Min(i, _max), _min);
                 _x = i;
                 base.Text = _x.ToString(_format, Constants.FormatProvider);
                 // Raised on every successful leave, even when the value did not change.
