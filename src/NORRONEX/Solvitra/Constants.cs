@@ -107,9 +107,9 @@ namespace NORRONEX.Solvitra
         public const string t3dFileInput = "T3d\\t3d.in";
         public const string t3dFileOutput = "T3d\\t3d.out";
         // t3dToOofem converter
-        public const string t3dTo0ofemFileSolver = "t3dToOofem\\T3dToOofem.exe";
-        public const string t3dTo0ofemFileInput = "t3dToOofem\\tto.in";
-        public const string t3dTo0ofemFileOutput = "t3dToOofem\\tto.out";
+        public const string t3dToOofemFileSolver = "t3dToOofem\\T3dToOofem.exe";
+        public const string t3dToOofemFileInput = "t3dToOofem\\tto.in";
+        public const string t3dToOofemFileOutput = "t3dToOofem\\tto.out";
 
         // GNUplot graphic postprocessing
         public const string gnuPlotFileInputData = "GNUplot\\data.in";

@@ -123,7 +123,7 @@ namespace HMT.controls.calculation
 
         void Calculate()
         {
-            foreach (string path in new string[] { Constants.t3dFileInput, Constants.t3dTo0ofemFileInput, Constants.oofemFileInput,
+            foreach (string path in new string[] { Constants.t3dFileInput, Constants.t3dToOofemFileInput, Constants.oofemFileInput,
                 Constants.gnuPlotFileInput, Constants.gnuPlotDirectoryOutputHeat + "\\", Constants.gnuPlotDirectoryOutputMoist + "\\" })
                 Directory.CreateDirectory(Path.GetDirectoryName(RealPath(path)));
 
@@ -140,9 +140,9 @@ namespace HMT.controls.calculation
             graphPanel1.DrawGraph(plotList);
             logLabel1.WriteLine("Mesh: " + nodes.Count + " nodes, " + elements[elements.Count - 1].Count + " quads");
 
-            logLabel1.WriteLine("Writing " + Constants.t3dTo0ofemFileInput);
-            SourceFiles.T3dToOofem.Input(new FileInfo(RealPath(Constants.t3dTo0ofemFileInput)), _points, _edges, _geometry, _bc, _initCond, _materials, oofem);
-            Run(Constants.t3dTo0ofemFileSolver, RealPath(Constants.t3dFileOutput) + " " + RealPath(Constants.t3dTo0ofemFileInput) + " " + RealPath(Constants.oofemFileInput));
+            logLabel1.WriteLine("Writing " + Constants.t3dToOofemFileInput);
+            SourceFiles.T3dToOofem.Input(new FileInfo(RealPath(Constants.t3dToOofemFileInput)), _points, _edges, _geometry, _bc, _initCond, _materials, oofem);
+            Run(Constants.t3dToOofemFileSolver, RealPath(Constants.t3dFileOutput) + " " + RealPath(Constants.t3dToOofemFileInput) + " " + RealPath(Constants.oofemFileInput));
             Run(Constants.oofemFileSolver, "-f " + RealPath(Constants.oofemFileInput));
 
             List<List<double[]>> data = new List<List<double[]>>();
