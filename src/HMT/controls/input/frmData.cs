@@ -250,8 +250,8 @@ namespace HMT.controls.input
                     {
                         _points.Add(new Tensor(_points.Width), Color.Empty);
                         // New points start with -1 in both condition slots rather than 0.
-                        _points.Values[i][Constants.EPointVector.InitCond.GetHashCode()] = -1;
-                        _points.Values[i][Constants.EPointVector.BoundCond.GetHashCode()] = -1;
+                        _points.Values[i][(int)Constants.EPointVector.InitCond] = -1;
+                        _points.Values[i][(int)Constants.EPointVector.BoundCond] = -1;
                         _label.Add(new Label());
                         _dtbXData.Add(new DoubleTextBox());
                         _dtbYData.Add(new DoubleTextBox());
@@ -313,7 +313,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nPoints; i++)
                 {
-                    _points.Values[i][Constants.EPointVector.x.GetHashCode()] = _dtbXData[i].Value;
+                    _points.Values[i][(int)Constants.EPointVector.x] = _dtbXData[i].Value;
                 }
                 Plotting();
                 ucPointCond1.Points = Points;
@@ -326,7 +326,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nPoints; i++)
                 {
-                    _points.Values[i][Constants.EPointVector.y.GetHashCode()] = _dtbYData[i].Value;
+                    _points.Values[i][(int)Constants.EPointVector.y] = _dtbYData[i].Value;
                 }
 
                 Plotting();
@@ -442,7 +442,7 @@ namespace HMT.controls.input
 
                     // Vector slots before Material hold the four corner point indices, which match
                     // the four-element IntegerTextBox array.
-                    for (int j = 0; j < Constants.EAreaVector.Material.GetHashCode(); j++)
+                    for (int j = 0; j < (int)Constants.EAreaVector.Material; j++)
                     { //i-th cell points
                         _itbDomain[i][j] = new IntegerTextBox();
                         _itbDomain[i][j].Location = new System.Drawing.Point(80 + 46 * j, 6);
@@ -487,11 +487,11 @@ namespace HMT.controls.input
 
                     //check if no material is defined
                     if (_matList.Count == 0)
-                        _geometry.Values[i][Constants.EAreaVector.Material.GetHashCode()] = -1;
+                        _geometry.Values[i][(int)Constants.EAreaVector.Material] = -1;
 
                     // The material is stored as its position in _matList. Reordering that list
                     // changes which material each domain points to.
-                    _cbDomainMaterial[i].SelectedIndex = Convert.ToInt32(_geometry.Values[i][Constants.EAreaVector.Material.GetHashCode()]);
+                    _cbDomainMaterial[i].SelectedIndex = Convert.ToInt32(_geometry.Values[i][(int)Constants.EAreaVector.Material]);
                     _cbDomainMaterial[i].SelectedIndexChanged += new EventHandler(cbDomainMaterial_SelectedIndexChanged);
 
                     _dtbThick[i].Location = new System.Drawing.Point(80, 59);
@@ -501,7 +501,7 @@ namespace HMT.controls.input
                     // Thickness and element size cannot go below zero.
                     _dtbThick[i].Minimum = 0;
                     _dtbThick[i].TextAlign = HorizontalAlignment.Right;
-                    _dtbThick[i].Value = _geometry.Values[i][Constants.EAreaVector.Thick.GetHashCode()];
+                    _dtbThick[i].Value = _geometry.Values[i][(int)Constants.EAreaVector.Thick];
                     _dtbThick[i].ValueChanged += new EventHandler(dtbThick_ValueChanged);
 
                     _ccbColor[i].Extended = false;
@@ -521,7 +521,7 @@ namespace HMT.controls.input
                     _dtbElemSize[i].TabIndex = 8;
                     _dtbElemSize[i].Minimum = 0;
                     _dtbElemSize[i].TextAlign = HorizontalAlignment.Right;
-                    _dtbElemSize[i].Value = _geometry.Values[i][Constants.EAreaVector.ElemSize.GetHashCode()];
+                    _dtbElemSize[i].Value = _geometry.Values[i][(int)Constants.EAreaVector.ElemSize];
                     _dtbElemSize[i].ValueChanged += new EventHandler(dtbElemSize_ValueChanged);
 
                     _pDomain[i].Controls.Add(_lDomain[i][0]);
@@ -553,7 +553,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nDomains; i++)
                 {
-                    for (int j = 0; j < Constants.EAreaVector.Material.GetHashCode(); j++)
+                    for (int j = 0; j < (int)Constants.EAreaVector.Material; j++)
                     {
                         _geometry.Values[i][j] = Convert.ToDouble(_itbDomain[i][j].Value);
                     }
@@ -572,7 +572,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nDomains; i++)
                 {
-                    _geometry.Values[i][Constants.EAreaVector.Material.GetHashCode()] = Convert.ToDouble(_cbDomainMaterial[i].SelectedIndex);
+                    _geometry.Values[i][(int)Constants.EAreaVector.Material] = Convert.ToDouble(_cbDomainMaterial[i].SelectedIndex);
                 }
             }
         }
@@ -747,7 +747,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nDomains; i++)
                 {
-                    _geometry.Values[i][Constants.EAreaVector.Thick.GetHashCode()] = _dtbThick[i].Value;
+                    _geometry.Values[i][(int)Constants.EAreaVector.Thick] = _dtbThick[i].Value;
                 }
             }
         }
@@ -758,7 +758,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nDomains; i++)
                 {
-                    _geometry.Values[i][Constants.EAreaVector.ElemSize.GetHashCode()] = _dtbElemSize[i].Value;
+                    _geometry.Values[i][(int)Constants.EAreaVector.ElemSize] = _dtbElemSize[i].Value;
                 }
             }
         }

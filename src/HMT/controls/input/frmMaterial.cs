@@ -142,13 +142,13 @@ namespace HMT.controls.input
             // 1, areas with 0 keep it. Areas already at -1 are never matched or shifted.
             for (int i = 0; i < _geometry.Length; i++)
             {
-                if (_geometry.Values[i][EAreaVector.Material.GetHashCode()] == SelectedMaterial)
+                if (_geometry.Values[i][(int)EAreaVector.Material] == SelectedMaterial)
                 {
-                    _geometry.Values[i][EAreaVector.Material.GetHashCode()] = -1;
+                    _geometry.Values[i][(int)EAreaVector.Material] = -1;
                 }
-                else if (_geometry.Values[i][EAreaVector.Material.GetHashCode()] > SelectedMaterial)
+                else if (_geometry.Values[i][(int)EAreaVector.Material] > SelectedMaterial)
                 {
-                    _geometry.Values[i][EAreaVector.Material.GetHashCode()] -= 1;
+                    _geometry.Values[i][(int)EAreaVector.Material] -= 1;
                 }
             }
         }

@@ -179,11 +179,10 @@ namespace HMT.controls.input
         private void InitOfLTFParam()
         {
             // Constant, peak and Heaviside functions take exactly one time/value pair, so the
-            // counter is pinned to 1 and locked; GetHashCode of an enum value is its integer
-            // value.
-            if (cbLTF.SelectedIndex == ELTF.ConstantFunction.GetHashCode() 
-                || cbLTF.SelectedIndex == ELTF.PeakFunction.GetHashCode()
-                || cbLTF.SelectedIndex == ELTF.HeavisideLTF.GetHashCode())
+            // counter is pinned to 1 and locked.
+            if (cbLTF.SelectedIndex == (int)ELTF.ConstantFunction 
+                || cbLTF.SelectedIndex == (int)ELTF.PeakFunction
+                || cbLTF.SelectedIndex == (int)ELTF.HeavisideLTF)
             {
                 // Setting the counter here can raise nudNLFT_ValueChanged, which resizes _LTFdata
                 // before the rows below read it; with events off the one pair is added here.
@@ -194,7 +193,7 @@ namespace HMT.controls.input
             }
             else if (cbLTF.SelectedIndex == -1)
                 nudNLFT.Value = 0;
-            else if (cbLTF.SelectedIndex == ELTF.PiecewiseLinFunction.GetHashCode())
+            else if (cbLTF.SelectedIndex == (int)ELTF.PiecewiseLinFunction)
                 // Only the piecewise linear type unlocks the counter, also with no rows.
                 nudNLFT.Enabled = true;
          
@@ -233,7 +232,7 @@ namespace HMT.controls.input
 
                 // A constant function has no time, so its time box is disabled and emptied while
                 // the value box stays live.
-                if (this.cbLTF.SelectedIndex == ELTF.ConstantFunction.GetHashCode())
+                if (this.cbLTF.SelectedIndex == (int)ELTF.ConstantFunction)
                 {
                     this._dtbLTF[i][0].Enabled = false;
                     this._dtbLTF[i][0].Clear();
@@ -262,7 +261,7 @@ namespace HMT.controls.input
             this.pLTF.Controls.Add(this._lLTF[1]);
 
             // For the Heaviside type the pair is read as origin and value rather than t and f(t).
-            if (this.cbLTF.SelectedIndex == ELTF.HeavisideLTF.GetHashCode())
+            if (this.cbLTF.SelectedIndex == (int)ELTF.HeavisideLTF)
             {
                 this._lLTF[0].Text = "origin";
                 this._lLTF[1].Text = "value";
@@ -292,7 +291,7 @@ namespace HMT.controls.input
                     {
                         // The disabled time box of a constant function keeps the system colour so
                         // it still looks inactive.
-                        if (this.cbLTF.SelectedIndex == ELTF.ConstantFunction.GetHashCode()
+                        if (this.cbLTF.SelectedIndex == (int)ELTF.ConstantFunction
                             && i == 0)
                             doubleTextBox[i].BackColor = SystemColors.Control;
                         else

@@ -126,22 +126,22 @@ namespace HMT.controls.input
 
                 // The stored type is a double used directly as a combo index, so it must match the
                 // order of Edge.EType as returned by Enum.GetValues.
-                cbType.SelectedIndex = Convert.ToInt32(_boundCond.ParamEdge[Edge.EParamEdge.type.GetHashCode()]);
+                cbType.SelectedIndex = Convert.ToInt32(_boundCond.ParamEdge[(int)Edge.EParamEdge.type]);
                 // The handler does not run here, so the end fields follow the type by hand.
-                dtbT2.Enabled = dtbC2.Enabled = cbType.SelectedIndex == Edge.EType.linear.GetHashCode();
+                dtbT2.Enabled = dtbC2.Enabled = cbType.SelectedIndex == (int)Edge.EType.linear;
 
-                dtbT1.Value = _boundCond.Parameters[0][EParameters.T.GetHashCode()];
-                dtbT2.Value = _boundCond.Parameters[1][EParameters.T.GetHashCode()];
-                dtbC1.Value = _boundCond.Parameters[0][EParameters.c.GetHashCode()];
-                dtbC2.Value = _boundCond.Parameters[1][EParameters.c.GetHashCode()];
+                dtbT1.Value = _boundCond.Parameters[0][(int)EParameters.T];
+                dtbT2.Value = _boundCond.Parameters[1][(int)EParameters.T];
+                dtbC1.Value = _boundCond.Parameters[0][(int)EParameters.c];
+                dtbC2.Value = _boundCond.Parameters[1][(int)EParameters.c];
 
                 // A stored load type that matches no ELoadType member falls back to the first
                 // entry. The handler is run by hand with events briefly enabled so ParamEdge and
                 // the convection box follow the shown choice, and PropChanged is raised during
                 // loading. A defined load type sets the convection box here.
-                if(Enum.IsDefined(typeof(Edge.ELoadType), Convert.ToInt32(_boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()])))
+                if(Enum.IsDefined(typeof(Edge.ELoadType), Convert.ToInt32(_boundCond.ParamEdge[(int)Edge.EParamEdge.loadtype])))
                 {
-                    cbLoadType.Text = Convert.ToString((Edge.ELoadType)_boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()]);
+                    cbLoadType.Text = Convert.ToString((Edge.ELoadType)_boundCond.ParamEdge[(int)Edge.EParamEdge.loadtype]);
                     gbConvection.Enabled = cbLoadType.Text == Edge.ELoadType.convection.ToString();
                 }
                 else
@@ -152,7 +152,7 @@ namespace HMT.controls.input
                     EnableEvent = false;
                 }
 
-                dtbA.Value = _boundCond.ParamEdge[Edge.EParamEdge.a.GetHashCode()];
+                dtbA.Value = _boundCond.ParamEdge[(int)Edge.EParamEdge.a];
                 
                 // The time function is copied into the ucLTF1 control here. Its own PropChanged is
                 // ignored while EnableEvent is false.
@@ -177,12 +177,12 @@ namespace HMT.controls.input
         {
             if (EnableEvent)
             {
-                _boundCond.ParamEdge[Edge.EParamEdge.type.GetHashCode()] =
-                           (double)cbType.SelectedIndex;
+                _boundCond.ParamEdge[(int)Edge.EParamEdge.type] =
+                           cbType.SelectedIndex;
 
                 // For a constant load the end fields are locked and copied from the beginning, so
                 // both ends always hold equal values.
-                if (cbType.SelectedIndex == Edge.EType.constant.GetHashCode())
+                if (cbType.SelectedIndex == (int)Edge.EType.constant)
                 {
                     dtbT2.Enabled = false;
                     dtbC2.Enabled = false;
@@ -190,7 +190,7 @@ namespace HMT.controls.input
                     dtbT2.Value = dtbT1.Value;
                     dtbC2.Value = dtbC1.Value;
                 }
-                else if (cbType.SelectedIndex == Edge.EType.linear.GetHashCode())
+                else if (cbType.SelectedIndex == (int)Edge.EType.linear)
                 {
                     dtbT2.Enabled = true;
                     dtbC2.Enabled = true;
@@ -213,15 +213,15 @@ namespace HMT.controls.input
                 // neither name leaves ParamEdge and gbConvection as they were.
                 if (cbLoadType.Text == Edge.ELoadType.convection.ToString())
                 {
-                    _boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()] =
-                        (double)Edge.ELoadType.convection.GetHashCode();
+                    _boundCond.ParamEdge[(int)Edge.EParamEdge.loadtype] =
+                        (int)Edge.ELoadType.convection;
 
                     gbConvection.Enabled = true;
                 }
                 else if (cbLoadType.Text == Edge.ELoadType.flux.ToString())
                 {
-                    _boundCond.ParamEdge[Edge.EParamEdge.loadtype.GetHashCode()] =
-                       (double)Edge.ELoadType.flux.GetHashCode();
+                    _boundCond.ParamEdge[(int)Edge.EParamEdge.loadtype] =
+                       (int)Edge.ELoadType.flux;
 
                     gbConvection.Enabled = false;
                 }
@@ -248,31 +248,31 @@ namespace HMT.controls.input
         {
             if (EnableEvent)
             {
-                if (cbType.SelectedIndex == Edge.EType.constant.GetHashCode())
+                if (cbType.SelectedIndex == (int)Edge.EType.constant)
                 {
                     // Setting the end values raises this handler again; the nested call repeats
                     // the same writes with equal values and raises PropChanged once more.
                     dtbT2.Value = dtbT1.Value;
                     dtbC2.Value = dtbC1.Value;
 
-                    _boundCond.Parameters[0][EParameters.T.GetHashCode()] =
+                    _boundCond.Parameters[0][(int)EParameters.T] =
                         dtbT1.Value;
-                    _boundCond.Parameters[1][EParameters.T.GetHashCode()] =
+                    _boundCond.Parameters[1][(int)EParameters.T] =
                         dtbT2.Value;
-                    _boundCond.Parameters[0][EParameters.c.GetHashCode()] =
+                    _boundCond.Parameters[0][(int)EParameters.c] =
                        dtbC1.Value;
-                    _boundCond.Parameters[1][EParameters.c.GetHashCode()] =
+                    _boundCond.Parameters[1][(int)EParameters.c] =
                        dtbC2.Value;
                 }
-                else if (cbType.SelectedIndex == Edge.EType.linear.GetHashCode())
+                else if (cbType.SelectedIndex == (int)Edge.EType.linear)
                 {
-                    _boundCond.Parameters[0][EParameters.T.GetHashCode()] =
+                    _boundCond.Parameters[0][(int)EParameters.T] =
                         dtbT1.Value;
-                    _boundCond.Parameters[1][EParameters.T.GetHashCode()] =
+                    _boundCond.Parameters[1][(int)EParameters.T] =
                         dtbT2.Value;
-                    _boundCond.Parameters[0][EParameters.c.GetHashCode()] =
+                    _boundCond.Parameters[0][(int)EParameters.c] =
                        dtbC1.Value;
-                    _boundCond.Parameters[1][EParameters.c.GetHashCode()] =
+                    _boundCond.Parameters[1][(int)EParameters.c] =
                        dtbC2.Value;
                 }
 
@@ -285,7 +285,7 @@ namespace HMT.controls.input
         {
             if (EnableEvent)
             {
-                _boundCond.ParamEdge[Edge.EParamEdge.a.GetHashCode()] =
+                _boundCond.ParamEdge[(int)Edge.EParamEdge.a] =
                        dtbA.Value;
 
                 if (t != null)
