@@ -239,10 +239,10 @@ namespace NORRONEX.Solvitra
             // This looks up the enum member's field by its name. A value that matches no named
             // member gives null, and the next line then throws.
             FieldInfo fieldinfo = value.GetType().GetField(value.ToString());
-            DescriptionAttribute[] attriCusts = (DescriptionAttribute[])fieldinfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            DescriptionAttribute[] attributes = (DescriptionAttribute[])fieldinfo.GetCustomAttributes(typeof(DescriptionAttribute), false);
             // Members without a [Description] attribute fall back to their identifier name.
-            if (attriCusts != null && attriCusts.Length > 0)
-                return attriCusts[0].Description;
+            if (attributes != null && attributes.Length > 0)
+                return attributes[0].Description;
             return value.ToString();
         }
 
@@ -253,32 +253,32 @@ namespace NORRONEX.Solvitra
         /// <returns></returns>
         public static bool IsArea(DataXY a)
         {
-            // A point equal to a later one lowers the count once, so yeap is the number of
-            // distinct points.
+            // A point equal to a later one lowers the count once, so distinct counts the distinct
+            // points.
             int required = 3;
-            int yeap = a.Count;
+            int distinct = a.Count;
             for (int i = 0; i < a.Count; i++)
             {
                 for (int j = i + 1; j < a.Count; j++)
                 {
-                    if (a.PointsAreEqual(i, j)) { yeap--; break; }
+                    if (a.PointsAreEqual(i, j)) { distinct--; break; }
                 }
             }
-            if (yeap >= required) return true;
+            if (distinct >= required) return true;
             else return false;
         }
         public static bool IsLine(DataXY a)
         {
             int required = 2;
-            int yeap = a.Count;
+            int distinct = a.Count;
             for (int i = 0; i < a.Count; i++)
             {
                 for (int j = i + 1; j < a.Count; j++)
                 {
-                    if (a.PointsAreEqual(i, j)) { yeap--; break; }
+                    if (a.PointsAreEqual(i, j)) { distinct--; break; }
                 }
             }
-            if (yeap >= required) return true;
+            if (distinct >= required) return true;
             else return false;
         }
 

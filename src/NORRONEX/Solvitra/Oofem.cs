@@ -60,9 +60,9 @@ namespace NORRONEX.Solvitra {
             _problem = Constants.ETransportProblem.Empty;
         }
 
-        public Oofem(Oofem a) {
-            _parameters = new Tensor(a._parameters);
-            _problem = a._problem;
+        public Oofem(Oofem instance) {
+            _parameters = new Tensor(instance._parameters);
+            _problem = instance._problem;
         }
 
         public Tensor Parameters {
@@ -76,97 +76,97 @@ namespace NORRONEX.Solvitra {
         }
 
         public static Oofem GetInitValues() {
-            var t = new Oofem();
+            var init = new Oofem();
             // With 200 steps of 36000 each, the run covers 7,200,000 in the time unit of deltat.
-            t._parameters[(int)EParameters.nsteps] = 200;
-            t._parameters[(int)EParameters.deltat] = 36000;
-            t._parameters[(int)EParameters.alpha] = 0.50;
-            t._parameters[(int)EParameters.rtol] = 1e-5;
-            t._parameters[(int)EParameters.lumpedcapa] = 1;
-            t._parameters[(int)EParameters.renumber] = 1;
+            init._parameters[(int)EParameters.nsteps] = 200;
+            init._parameters[(int)EParameters.deltat] = 36000;
+            init._parameters[(int)EParameters.alpha] = 0.50;
+            init._parameters[(int)EParameters.rtol] = 1e-5;
+            init._parameters[(int)EParameters.lumpedcapa] = 1;
+            init._parameters[(int)EParameters.renumber] = 1;
             // Lstype 0 (DirectSolver) and smtype 0 (SMT_Skyline) form a pair that
             // SMtypeAllowedForLStype accepts, so the defaults are consistent.
-            t._parameters[(int)EParameters.lstype] = 0;
-            t._parameters[(int)EParameters.smtype] = 0;
-            t._parameters[(int)EParameters.VTK] = 1;
-            t._problem = Constants.ETransportProblem.Heat;
-            return t;
+            init._parameters[(int)EParameters.lstype] = 0;
+            init._parameters[(int)EParameters.smtype] = 0;
+            init._parameters[(int)EParameters.VTK] = 1;
+            init._problem = Constants.ETransportProblem.Heat;
+            return init;
         }
 
         /// <summary>
         /// Returns -1 when the text is null or matches no member name exactly; the comparison is
         /// case-sensitive.
         /// </summary>
-        public static int GetESMtypeIndex(string a) {
-            int t = -1;
+        public static int GetESMtypeIndex(string name) {
+            int index = -1;
 
-            if (a == ESMtype.SMT_Skyline.ToString()) {
-                t = (int)ESMtype.SMT_Skyline;
-            } else if (a == ESMtype.SMT_SkylineU.ToString()) {
-                t = (int)ESMtype.SMT_SkylineU;
-            } else if (a == ESMtype.SMT_CompCol.ToString()) {
-                t = (int)ESMtype.SMT_CompCol;
-            } else if (a == ESMtype.SMT_DynCompCol.ToString()) {
-                t = (int)ESMtype.SMT_DynCompCol;
-            } else if (a == ESMtype.SMT_SymCompCol.ToString()) {
-                t = (int)ESMtype.SMT_SymCompCol;
-            } else if (a == ESMtype.SMT_DynCompRow.ToString()) {
-                t = (int)ESMtype.SMT_DynCompRow;
-            } else if (a == ESMtype.SMT_SpoolesMtrx.ToString()) {
-                t = (int)ESMtype.SMT_SpoolesMtrx;
-            } else if (a == ESMtype.SMT_PetscMtrx.ToString()) {
-                t = (int)ESMtype.SMT_PetscMtrx;
-            } else if (a == ESMtype.SMT_DSS_sym_LDL.ToString()) {
-                t = (int)ESMtype.SMT_DSS_sym_LDL;
-            } else if (a == ESMtype.SMT_DSS_sym_LL.ToString()) {
-                t = (int)ESMtype.SMT_DSS_sym_LL;
-            } else if (a == ESMtype.SMT_DSS_unsym_LU.ToString()) {
-                t = (int)ESMtype.SMT_DSS_unsym_LU;
+            if (name == ESMtype.SMT_Skyline.ToString()) {
+                index = (int)ESMtype.SMT_Skyline;
+            } else if (name == ESMtype.SMT_SkylineU.ToString()) {
+                index = (int)ESMtype.SMT_SkylineU;
+            } else if (name == ESMtype.SMT_CompCol.ToString()) {
+                index = (int)ESMtype.SMT_CompCol;
+            } else if (name == ESMtype.SMT_DynCompCol.ToString()) {
+                index = (int)ESMtype.SMT_DynCompCol;
+            } else if (name == ESMtype.SMT_SymCompCol.ToString()) {
+                index = (int)ESMtype.SMT_SymCompCol;
+            } else if (name == ESMtype.SMT_DynCompRow.ToString()) {
+                index = (int)ESMtype.SMT_DynCompRow;
+            } else if (name == ESMtype.SMT_SpoolesMtrx.ToString()) {
+                index = (int)ESMtype.SMT_SpoolesMtrx;
+            } else if (name == ESMtype.SMT_PetscMtrx.ToString()) {
+                index = (int)ESMtype.SMT_PetscMtrx;
+            } else if (name == ESMtype.SMT_DSS_sym_LDL.ToString()) {
+                index = (int)ESMtype.SMT_DSS_sym_LDL;
+            } else if (name == ESMtype.SMT_DSS_sym_LL.ToString()) {
+                index = (int)ESMtype.SMT_DSS_sym_LL;
+            } else if (name == ESMtype.SMT_DSS_unsym_LU.ToString()) {
+                index = (int)ESMtype.SMT_DSS_unsym_LU;
             }
-            return t;
+            return index;
         }
 
         /// <summary>
         /// Returns a new empty list for a value outside the cases below, such as a cast integer
         /// with no member.
         /// </summary>
-        public static System.Collections.Generic.List<int> SMtypeAllowedForLStype(ELStype a) {
-            var t = new System.Collections.Generic.List<int>();
-            switch (a) {
+        public static System.Collections.Generic.List<int> SMtypeAllowedForLStype(ELStype lstype) {
+            var allowed = new System.Collections.Generic.List<int>();
+            switch (lstype) {
                 case ELStype.DirectSolver:
-                    t.Add((int)ESMtype.SMT_Skyline);
-                    t.Add((int)ESMtype.SMT_SkylineU);
+                    allowed.Add((int)ESMtype.SMT_Skyline);
+                    allowed.Add((int)ESMtype.SMT_SkylineU);
                     break;
                 case ELStype.IterativeMethodLibrarySolver:
-                    t.Add((int)ESMtype.SMT_Skyline);
-                    t.Add((int)ESMtype.SMT_SkylineU);
-                    t.Add((int)ESMtype.SMT_CompCol);
-                    t.Add((int)ESMtype.SMT_DynCompCol);
-                    t.Add((int)ESMtype.SMT_SymCompCol);
-                    t.Add((int)ESMtype.SMT_DynCompRow);
+                    allowed.Add((int)ESMtype.SMT_Skyline);
+                    allowed.Add((int)ESMtype.SMT_SkylineU);
+                    allowed.Add((int)ESMtype.SMT_CompCol);
+                    allowed.Add((int)ESMtype.SMT_DynCompCol);
+                    allowed.Add((int)ESMtype.SMT_SymCompCol);
+                    allowed.Add((int)ESMtype.SMT_DynCompRow);
                     break;
                 case ELStype.SpoolesDirectSolver:
-                    t.Add((int)ESMtype.SMT_SpoolesMtrx);
+                    allowed.Add((int)ESMtype.SMT_SpoolesMtrx);
                     break;
                 case ELStype.PetscLibraryFamilyOfSolvers:
-                    t.Add((int)ESMtype.SMT_PetscMtrx);
+                    allowed.Add((int)ESMtype.SMT_PetscMtrx);
                     break;
                 case ELStype.DirectSparseSolver:
-                    t.Add((int)ESMtype.SMT_DSS_sym_LDL);
-                    t.Add((int)ESMtype.SMT_DSS_sym_LL);
-                    t.Add((int)ESMtype.SMT_DSS_unsym_LU);
+                    allowed.Add((int)ESMtype.SMT_DSS_sym_LDL);
+                    allowed.Add((int)ESMtype.SMT_DSS_sym_LL);
+                    allowed.Add((int)ESMtype.SMT_DSS_unsym_LU);
                     break;
             }
-            return t;
+            return allowed;
         }
 
         /// <summary>
         /// Returns false for every storage type when the solver type has no allowed list.
         /// </summary>
-        public static bool SMtypeIsAllowedForLStype(ELStype a, ESMtype b) {
-            var t = new System.Collections.Generic.List<int>(SMtypeAllowedForLStype(a));
-            for (int i = 0; i < t.Count; i++) {
-                if (t[i] == (int)b) return true;
+        public static bool SMtypeIsAllowedForLStype(ELStype lstype, ESMtype smtype) {
+            var allowed = SMtypeAllowedForLStype(lstype);
+            for (int i = 0; i < allowed.Count; i++) {
+                if (allowed[i] == (int)smtype) return true;
             }
             return false;
         }

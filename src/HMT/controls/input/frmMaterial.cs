@@ -52,11 +52,11 @@ namespace HMT.controls.input
             }
         }
 
-        public frmMaterial(System.Collections.Generic.List<Constituent> a, Data geometry)
+        public frmMaterial(System.Collections.Generic.List<Constituent> materials, Data geometry)
             : base()
         {
             InitializeComponent();
-            MatList = a;
+            MatList = materials;
             Geometry = geometry;
             // The list box was just filled with no selection, so this disables and empties the
             // property panel until a material is picked.

@@ -41,20 +41,20 @@ namespace HMT.controls.input
             }
         }
 
-        event System.EventHandler t;
+        event System.EventHandler propChanged;
         /// <summary>
-        /// Subscribers are kept in the private delegate t, which every handler raises after it
-        /// writes a change into _boundCond.
+        /// Subscribers are kept in the private delegate propChanged, which every handler raises
+        /// after it writes a change into _boundCond.
         /// </summary>
         public event System.EventHandler PropChanged
         {
             add
             {
-                t += value;
+                propChanged += value;
             }
             remove
             {
-                t -= value;
+                propChanged -= value;
             }
         }
 
@@ -200,8 +200,8 @@ namespace HMT.controls.input
                 // colour it should show.
                 rbTransportProblem_CheckedChanged(this, EventArgs.Empty);
 
-                if (t != null)
-                    t.Invoke(this, e);
+                if (propChanged != null)
+                    propChanged.Invoke(this, e);
             }
         }
 
@@ -226,8 +226,8 @@ namespace HMT.controls.input
                     gbConvection.Enabled = false;
                 }
 
-                if (t != null)
-                    t.Invoke(this, e);
+                if (propChanged != null)
+                    propChanged.Invoke(this, e);
             }
         }
         private void ucLTF1_PropChanged(object sender, EventArgs e)
@@ -239,8 +239,8 @@ namespace HMT.controls.input
                 _boundCond.LTFdata = new List<double[]>(ucLTF1.LTFdata);
                 _boundCond.LTFtype = ucLTF1.LTFtype;
 
-                if (t != null)
-                    t.Invoke(this, e);
+                if (propChanged != null)
+                    propChanged.Invoke(this, e);
             }
         }
 
@@ -276,8 +276,8 @@ namespace HMT.controls.input
                        dtbC2.Value;
                 }
 
-                if (t != null)
-                    t.Invoke(this, e);
+                if (propChanged != null)
+                    propChanged.Invoke(this, e);
             }
         }
         
@@ -288,8 +288,8 @@ namespace HMT.controls.input
                 _boundCond.ParamEdge[(int)Edge.EParamEdge.a] =
                        dtbA.Value;
 
-                if (t != null)
-                    t.Invoke(this, e);
+                if (propChanged != null)
+                    propChanged.Invoke(this, e);
             }
         }
 
@@ -304,9 +304,9 @@ namespace HMT.controls.input
                     {
                         _boundCond.Name = tbxName.Text;
 
-                        if (t != null)
+                        if (propChanged != null)
                         {
-                            t(this, EventArgs.Empty);
+                            propChanged(this, EventArgs.Empty);
                         }
                     }
                 }

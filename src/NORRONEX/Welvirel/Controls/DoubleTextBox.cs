@@ -40,7 +40,7 @@ namespace NORRONEX.Welvirel.Controls
         /// <summary>
         /// A handler that will dispatch the ValueChanged event
         /// </summary>
-        EventHandler k;
+        EventHandler valueChanged;
         /// <summary>
         /// An event that occurs when the Value property changes (by
         /// keyboard but not by other method)
@@ -48,9 +48,9 @@ namespace NORRONEX.Welvirel.Controls
         public event EventHandler ValueChanged
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { k += value; }
+            add { valueChanged += value; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { k -= value; }
+            remove { valueChanged -= value; }
         }
         #endregion
 
@@ -182,7 +182,7 @@ namespace NORRONEX.Welvirel.Controls
                 base.Text = _x.ToString(_format, NORRONEX.Welvirel.Controls.Constants.FormatProvider);
                 // ValueChanged is raised only here, on leaving after a keyboard edit, never from
                 // the Value or Text setters.
-                if (k != null) k(this, EventArgs.Empty);
+                if (valueChanged != null) valueChanged(this, EventArgs.Empty);
             }
             base.OnLeave(e);
         }

@@ -228,12 +228,12 @@ namespace NORRONEX.Welvirel.Controls
 
         protected override void OnLeave(EventArgs e)
         {
-            double romanNumber;
+            double number;
             // Text that does not parse, including empty text, resets the value to the default and
             // blanks the box without raising ValueChanged.
             if (!double.TryParse(Text.Replace(Constants.BadDecimalSeparator, Constants.DecimalSeparator),
                                 NumberStyles.Float,
-                                Constants.FormatProvider,  out romanNumber))
+                                Constants.FormatProvider,  out number))
             {
                 _x = _default;
                 base.Text = "";
@@ -243,8 +243,8 @@ namespace NORRONEX.Welvirel.Controls
                 // Decimal input is accepted, rounded half to even, then clamped before it is
                 // converted, so a number beyond the int range ends at the limit: "7.6" gives 8,
                 // "2.5" gives 2, and with the range <0, 5> "7.6" ends as 5.
-                romanNumber = Math.Max(Math.Min(Math.Round(romanNumber), _max), _min);
-                int i = Convert.ToInt32(romanNumber);
+                number = Math.Max(Math.Min(Math.Round(number), _max), _min);
+                int i = Convert.ToInt32(number);
                 _x = i;
                 base.Text = _x.ToString(_format, Constants.FormatProvider);
                 // Raised on every successful leave, even when the value did not change.
