@@ -24,8 +24,8 @@ namespace HMT.controls
         public frmHMT()
         {
             InitializeComponent();            
-            // Replaces the default-constructed Oofem with one built from its initial values.
-            _oofem = new Oofem(Oofem.GetInitValues());
+            // Replaces the default-constructed Oofem with one holding its initial values.
+            _oofem = Oofem.GetInitValues();
         }
         #region Properties
         // material constituents

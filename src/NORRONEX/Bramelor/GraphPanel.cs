@@ -271,7 +271,7 @@ namespace NORRONEX.Bramelor
             PointF[] points = new PointF[data.Count];
             for (int i = 0; i < data.Count; i++)
             {
-                points[i] = new PointF(this.GetPoint(data.x[i], data.y[i]).X, this.GetPoint(data.x[i], data.y[i]).Y);
+                points[i] = this.GetPoint(data.x[i], data.y[i]);
             }
             return points;
         }

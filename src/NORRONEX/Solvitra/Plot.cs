@@ -117,7 +117,7 @@ namespace NORRONEX.Solvitra
                     
                     tmp = new DataXY();
                     // The first four columns are read as corner numbers.
-                    for (int j = 0; j < 4; j++)
+                    for (int j = 0; j < (int)Constants.EAreaVector.Npoints; j++)
                     {
                         // A corner number below 1 ends the polygon early. For example, [1,2,3,0]
                         // yields a three-corner outline.

@@ -73,14 +73,14 @@ namespace NORRONEX.Solvitra
                     fileWriter.WriteLine("oofem\\hm.out"); //file with solution
                     fileWriter.WriteLine("nonstationary heat (and moisture) transfer"); //description of problem
                     fileWriter.Write("nltransienttransportproblem ");
-                    // Parameter 4 is written as a bare keyword with no value; every other
+                    // lumpedcapa is written as a bare keyword with no value; every other
                     // parameter is written as a name followed by its value.
                     for (i = 0; i < (int)Oofem.EParameters.Count; i++)
-                        if (i == 4)
-                            fileWriter.Write(Enum.GetValues(typeof(Oofem.EParameters)).GetValue(i) + " ");
+                        if (i == (int)Oofem.EParameters.lumpedcapa)
+                            fileWriter.Write((Oofem.EParameters)i + " ");
                         else
-                            fileWriter.Write(Enum.GetValues(typeof(Oofem.EParameters)).GetValue(i) + " " +
-                                Convert.ToString(oofem.Parameters[(int)Enum.GetValues(typeof(Oofem.EParameters)).GetValue(i)], Constants.FormatProvider) + " ");
+                            fileWriter.Write((Oofem.EParameters)i + " " +
+                                Convert.ToString(oofem.Parameters[i], Constants.FormatProvider) + " ");
                     if (oofem.Parameters[(int)Oofem.EParameters.VTK] == 1)
                     {
                         fileWriter.Write(" nmodules 1\n");
@@ -322,7 +322,7 @@ namespace NORRONEX.Solvitra
                     {
                         numberOfFind = -1;
                         bool reverse = false;
-                        if (SourceFiles.IsEdgeBoundaryCondition(edgeCond, lines[i][0], lines[i][1], ref numberOfFind, ref reverse) == true)
+                        if (SourceFiles.IsEdgeBoundaryCondition(edgeCond, lines[i][0], lines[i][1], ref numberOfFind, ref reverse))
                         {
                             if (reverse)
                                 throw new Exception("SourceFiles: T3dToOofem: Input: wrong definition in GetDataForMesh!!!");

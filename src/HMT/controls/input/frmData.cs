@@ -360,7 +360,7 @@ namespace HMT.controls.input
                         _pDomain.Add(new Panel());
                         _lDomain.Add(new Label[5]);
                         _cbDomainMaterial.Add(new ComboBox());
-                        _itbDomain.Add(new IntegerTextBox[4]);
+                        _itbDomain.Add(new IntegerTextBox[(int)Constants.EAreaVector.Npoints]);
                         _dtbThick.Add(new DoubleTextBox());
                         _ccbColor.Add(new ColorComboBox());
                         _dtbElemSize.Add(new DoubleTextBox());
@@ -383,7 +383,7 @@ namespace HMT.controls.input
                         _pDomain.Add(new Panel());
                         _lDomain.Add(new Label[5]);
                         _cbDomainMaterial.Add(new ComboBox());
-                        _itbDomain.Add(new IntegerTextBox[4]);
+                        _itbDomain.Add(new IntegerTextBox[(int)Constants.EAreaVector.Npoints]);
                         _dtbThick.Add(new DoubleTextBox());
                         _ccbColor.Add(new ColorComboBox());
                         _dtbElemSize.Add(new DoubleTextBox());
@@ -555,7 +555,7 @@ namespace HMT.controls.input
                 {
                     for (int j = 0; j < (int)Constants.EAreaVector.Material; j++)
                     {
-                        _geometry.Values[i][j] = Convert.ToDouble(_itbDomain[i][j].Value);
+                        _geometry.Values[i][j] = _itbDomain[i][j].Value;
                     }
                 }
 
@@ -572,7 +572,7 @@ namespace HMT.controls.input
             {
                 for (int i = 0; i < _nDomains; i++)
                 {
-                    _geometry.Values[i][(int)Constants.EAreaVector.Material] = Convert.ToDouble(_cbDomainMaterial[i].SelectedIndex);
+                    _geometry.Values[i][(int)Constants.EAreaVector.Material] = _cbDomainMaterial[i].SelectedIndex;
                 }
             }
         }

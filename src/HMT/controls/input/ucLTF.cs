@@ -13,7 +13,7 @@ namespace HMT.controls.input
     public partial class ucLTF : UserControl
     {
         private List<double[]> _LTFdata = new List<double[]>();
-        private int _LTFtype = new int();
+        private int _LTFtype = 0;
         private double _parameter;
         private List<DoubleTextBox[]> _dtbLTF;
         private Label[] _lLTF;
@@ -165,7 +165,7 @@ namespace HMT.controls.input
             if (_LTFdata != null)
             {
                 dtbParam.Value = this._parameter;
-                cbLTF.SelectedIndex = Convert.ToInt32(this._LTFtype);
+                cbLTF.SelectedIndex = this._LTFtype;
                 nudNLFT.Value = this._LTFdata.Count;
                 InitOfLTFParam();
             }

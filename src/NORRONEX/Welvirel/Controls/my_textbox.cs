@@ -244,8 +244,7 @@ namespace NORRONEX.Welvirel.Controls
                 // converted, so a number beyond the int range ends at the limit: "7.6" gives 8,
                 // "2.5" gives 2, and with the range <0, 5> "7.6" ends as 5.
                 number = Math.Max(Math.Min(Math.Round(number), _max), _min);
-                int i = Convert.ToInt32(number);
-                _x = i;
+                _x = Convert.ToInt32(number);
                 base.Text = _x.ToString(_format, Constants.FormatProvider);
                 // Raised on every successful leave, even when the value did not change.
                 if (ValueChanged != null) ValueChanged(this, EventArgs.Empty);
