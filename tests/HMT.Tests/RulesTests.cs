@@ -8,8 +8,8 @@ using Xunit;
 namespace HMT.Tests
 {
     /// <summary>
-    /// The rules that the jobs rest on: reading typed text, writing the mesh and solver input,
-    /// reading the solver's output.
+    /// The rules that the dialogs and the calculation rest on: reading typed text, writing the
+    /// mesh and solver input, reading the solver's output.
     /// </summary>
     public class RulesTests
     {
